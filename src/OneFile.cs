@@ -224,7 +224,7 @@ namespace WinTailMulti
                     }
                     return errorMsg;
                 }
-                if (m_fileType.FType == EType.Txt || m_fileType.FType == EType.Log)
+                if (m_fileType.FType == EType.Text || m_fileType.FType == EType.Log)
                 {
                     m_textBox.Text = File.ReadAllText(FullFileName);
                     LastMaxOffset = m_reader.BaseStream.Position;
