@@ -44,26 +44,32 @@ namespace Qios.DevSuite.Components.Ribbon
 
         public void EndInit()
         {
-            FlowLayoutPanel panels = new FlowLayoutPanel();
-            panels.Dock = DockStyle.Fill;
-            panels.WrapContents = false;
+            int left = 2;
             foreach (QCompositeItemBase panel in m_items)
             {
                 GroupBox box = new GroupBox();
                 box.Text = panel.Title;
-                box.AutoSize = true;
-                box.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-                FlowLayoutPanel buttons = new FlowLayoutPanel();
-                buttons.FlowDirection = FlowDirection.TopDown;
-                buttons.AutoSize = true;
-                buttons.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-                buttons.MaximumSize = new Size(0, 84);
-                buttons.Location = new Point(3, 16);
-                QPartViews.AddParts(buttons, panel.Items, delegate(QCompositeItemBase item) { item.Activate(); });
-                box.Controls.Add(buttons);
-                panels.Controls.Add(box);
+                QPartViews.AddParts(box, panel.Items, delegate(QCompositeItemBase item) { item.Activate(); });
+                // The panel's controls go down in columns of what fits in the page's height.
+                int x = 6, y = 16, columnWidth = 0;
+                foreach (Control control in box.Controls)
+                {
+                    Size size = control is CheckBox ? new Size(TextRenderer.MeasureText(control.Text, control.Font, Size.Empty, TextFormatFlags.NoPadding).Width + 10, 21) : control.Size;
+                    if (y > 16 && y + size.Height > 106)
+                    {
+                        x += columnWidth + 4;
+                        y = 16;
+                        columnWidth = 0;
+                    }
+                    control.AutoSize = false;
+                    control.Bounds = new Rectangle(new Point(x, y), size);
+                    y += size.Height + 2;
+                    columnWidth = Math.Max(columnWidth, size.Width);
+                }
+                box.Bounds = new Rectangle(left, 0, x + columnWidth + 6, 110);
+                left += box.Width + 4;
+                Controls.Add(box);
             }
-            Controls.Add(panels);
         }
     }
 

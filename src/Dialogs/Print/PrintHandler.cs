@@ -77,7 +77,8 @@ namespace WinTailMulti.Dialogs.Print
         {
             Font font = Properties.Settings.Default.PrintFont;
             RectangleF bounds = e.MarginBounds;
-            int maxLines = Math.Max(1, (int)(bounds.Height / font.GetHeight(e.Graphics))) + 1;
+            // Generous: libgdiplus and GDI+ space lines a little differently from GetHeight.
+            int maxLines = 2 * (int)(bounds.Height / font.GetHeight(e.Graphics)) + 2;
             int end = m_position;
             for (int i = 0; i < maxLines && end < m_text.Length; i++)
             {
