@@ -30,10 +30,11 @@ public class FileProcessor
             workQueue.Enqueue(action);
         }
         // The worker thread is created lazily by the first event and is never stopped. It is a
-        // foreground thread and can keep the process alive. The null check is not locked.
+        // background thread, so it ends with the process. The null check is not locked.
         if (workerThread == null)
         {
             workerThread = new Thread(new ThreadStart(Work));
+            workerThread.IsBackground = true;
             workerThread.Start();
             return;
         }

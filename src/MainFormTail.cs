@@ -1816,12 +1816,12 @@ namespace WinTailMulti
             try
             {
                 int SelectedIndex = tabControlFiles.SelectedIndex;
-                // Reselecting the same index afterwards picks the tab that slid into that slot.
+                // The tab that takes the selection afterwards becomes the active one.
                 // Any exception in this block is ignored.
                 tabControlFiles.TabPages.RemoveAt(SelectedIndex);
                 m_activeOneFile.Dispose();
                 m_activeOneFile = null;
-                tabControlFiles.SelectedIndex = SelectedIndex;
+                SelectShownTab();
             }
             catch (Exception exec)
             {
@@ -1851,6 +1851,21 @@ namespace WinTailMulti
             catch (Exception exec)
             {
             }
+            SelectShownTab();
+        }
+
+        /// <summary>
+        /// The selection moves off a removed tab without Selecting being raised, so the tab now
+        /// shown is made the active one here; with no tab left, watching stops.
+        /// </summary>
+        private void SelectShownTab()
+        {
+            if (tabControlFiles.SelectedTab == null)
+            {
+                m_watcher.StopWatching();
+                return;
+            }
+            tabControlFiles_Selecting(tabControlFiles, new TabControlCancelEventArgs(tabControlFiles.SelectedTab, tabControlFiles.SelectedIndex, false, TabControlAction.Selecting));
         }
 
         public void SaveAsFile(FileType fileType)
@@ -1970,7 +1985,7 @@ namespace WinTailMulti
             qriTail.Checked = m_activeOneFile.ScrollToTheEnd;
 
             // Update the data if needed
-            m_activeOneFile.UpdateRead();
+            UpdateRead();
             
             PanelSetFileName();
             PanelSetFileSize();
@@ -2047,10 +2062,17 @@ namespace WinTailMulti
         
         public void UpdateRemoved()
         {
+            // Called on the worker thread, so it runs itself again on the UI thread.
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(UpdateRemoved));
+                return;
+            }
             // The file disposed here is taken to be the one on the selected tab.
             tabControlFiles.TabPages.Remove(tabControlFiles.SelectedTab);
             m_activeOneFile.Dispose();
             m_activeOneFile = null;
+            SelectShownTab();
         }
         
         public void UpdateEmpty()

@@ -212,10 +212,9 @@ namespace WinTailMulti
                 }
                 if (m_fileType.FType == EType.RTF)
                 {
-                    // The text is read through a separate File.ReadAllText call, while
-                    // LastMaxOffset comes from m_reader, which has read nothing yet, so the offset
-                    // stays at 0.
-                    m_textBox.Rtf = File.ReadAllText(FullFileName);
+                    // The text is read through m_reader, so LastMaxOffset is where the loaded
+                    // text ends.
+                    m_textBox.Rtf = m_reader.ReadToEnd();
                     LastMaxOffset = m_reader.BaseStream.Position;
                     if (ScrollToTheEnd)
                     {
@@ -226,7 +225,7 @@ namespace WinTailMulti
                 }
                 if (m_fileType.FType == EType.Text || m_fileType.FType == EType.Log)
                 {
-                    m_textBox.Text = File.ReadAllText(FullFileName);
+                    m_textBox.Text = m_reader.ReadToEnd();
                     LastMaxOffset = m_reader.BaseStream.Position;
                     if (ScrollToTheEnd)
                     {
@@ -267,8 +266,7 @@ namespace WinTailMulti
                     string line = "";
                     while ((line = m_reader.ReadLine()) != null)
                     {
-                        // Lines are appended without their line breaks.
-                        sb.Append(line);
+                        sb.AppendLine(line);
                     }
 
                     LastMaxOffset = m_reader.BaseStream.Position;

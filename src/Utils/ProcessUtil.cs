@@ -18,7 +18,22 @@ namespace WinTailMulti.Utils
         {
             try
             {
-                m_myProc = Process.Start(fileToHandle);
+                // Mono hands no document or link to the desktop by itself, so there xdg-open opens
+                // it; a missing file still fails here, as Process.Start fails for it elsewhere.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Uri link;
+                    bool isLink = Uri.TryCreate(fileToHandle, UriKind.Absolute, out link) && !link.IsFile;
+                    if (!isLink && !File.Exists(fileToHandle))
+                    {
+                        throw new FileNotFoundException("The file doesn't exist.", fileToHandle);
+                    }
+                    m_myProc = Process.Start("xdg-open", "\"" + fileToHandle.Replace('\\', '/') + "\"");
+                }
+                else
+                {
+                    m_myProc = Process.Start(fileToHandle);
+                }
             }
             catch (Exception e)
             {

@@ -15,6 +15,7 @@ namespace WinTailMulti.Dialogs.Print
     {
         #region Member fields
         private static PageSettings m_sharedPageSettings = null;
+        private static readonly bool m_onMono = Type.GetType("Mono.Runtime") != null;
         private PrintDocument m_document;
         private Form m_owner;
         private string m_text;
@@ -76,6 +77,12 @@ namespace WinTailMulti.Dialogs.Print
         private void document_PrintPage(object sender, PrintPageEventArgs e)
         {
             Font font = Properties.Settings.Default.PrintFont;
+            // libgdiplus draws printer text in points while the page unit stays 1/100 inch, so the
+            // text would come out 100/72 too large and overflow the measured layout.
+            if (m_onMono && !m_document.PrintController.IsPreview)
+            {
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             RectangleF bounds = e.MarginBounds;
             // Generous: libgdiplus and GDI+ space lines a little differently from GetHeight.
             int maxLines = 2 * (int)(bounds.Height / font.GetHeight(e.Graphics)) + 2;
