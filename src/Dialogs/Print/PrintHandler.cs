@@ -78,9 +78,11 @@ namespace WinTailMulti.Dialogs.Print
         {
             Font font = Properties.Settings.Default.PrintFont;
             // libgdiplus draws printer text in points while the page unit stays 1/100 inch, so the
-            // text would come out 100/72 too large and overflow the measured layout.
+            // text would come out 100/72 too large. Its printer Graphics keeps the transform between
+            // pages, hence the reset.
             if (m_onMono && !m_document.PrintController.IsPreview)
             {
+                e.Graphics.ResetTransform();
                 e.Graphics.ScaleTransform(0.72f, 0.72f);
             }
             RectangleF bounds = e.MarginBounds;
@@ -97,7 +99,8 @@ namespace WinTailMulti.Dialogs.Print
             using (StringFormat format = new StringFormat())
             {
                 format.Trimming = StringTrimming.None;
-                format.FormatFlags = StringFormatFlags.LineLimit;
+                // Only measured text is drawn, so no clipping is needed (libgdiplus clips wrongly when scaled).
+                format.FormatFlags = StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
                 int charsFitted, linesFilled;
                 e.Graphics.MeasureString(chunk, font, bounds.Size, format, out charsFitted, out linesFilled);
                 if (charsFitted <= 0 && chunk.Length > 0)
