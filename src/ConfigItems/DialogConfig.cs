@@ -2105,6 +2105,7 @@ namespace WinTailMulti.ConfigItems
             textBoxMaxDuplicateNumber.Text = Settings.Default.MaximumNumberOfDuplicates.ToString();
             comboBoxDuplicateWill.Text = Settings.Default.DuplicateWill;
             comboBoxDefaultSaveAs.Text = Settings.Default.DefaultSaveAsType;
+            checkBoxOpenAfterDuplicate.Checked = Settings.Default.OpenAfterDuplicate;
             textBoxMaxRecentDocuments.Text = Settings.Default.RecentDocumentsNumber.ToString();
             textBoxMaxDuplicateNumber.Text = Properties.Settings.Default.MaximumNumberOfDuplicates.ToString();
         }
@@ -2136,6 +2137,7 @@ namespace WinTailMulti.ConfigItems
 
             Properties.Settings.Default.DuplicateWill = comboBoxDuplicateWill.Text;
             Properties.Settings.Default.DefaultSaveAsType = comboBoxDefaultSaveAs.Text;
+            Properties.Settings.Default.OpenAfterDuplicate = checkBoxOpenAfterDuplicate.Checked;
 
             // Like the duplicate count, a non-numeric entry keeps the previous recent-documents
             // number.

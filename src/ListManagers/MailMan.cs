@@ -210,15 +210,16 @@ public class MailMan : IDisposable
     {
         string result;
         MailConfig config = GetConfig(alias);
-        // The server name must match one of these strings exactly and with the same case. Anything
-        // else, including the blank config for an unknown alias, returns the unsupported message
-        // without sending.
+        // The server name must match one of these strings exactly and with the same case (the
+        // settings dialog offers "Hotmail"). Anything else, including the blank config for an
+        // unknown alias, returns the unsupported message without sending.
         switch (config.m_comboBoxMailServerName)
         {
             case "Outlook":
                 result = sendEMailThroughOUTLOOK(data, config);
                 break;
             case "HotMail":
+            case "Hotmail":
                 result = sendEMailThroughHotMail(data, config);
                 break;
             case "Yahoo":
