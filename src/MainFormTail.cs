@@ -1860,7 +1860,7 @@ namespace WinTailMulti
         /// </summary>
         private void SelectShownTab()
         {
-            if (tabControlFiles.SelectedTab == null)
+            if (tabControlFiles.TabCount == 0)
             {
                 m_watcher.StopWatching();
                 return;
@@ -1959,10 +1959,6 @@ namespace WinTailMulti
             MailMan.Instance.Dispose();
             FTPMan.Instance.Dispose();
             qRibbonApplicationButton.CustomChildWindow.Dispose();
-            // Mono saves a setting never assigned in this run as an empty value, which then
-            // replaces its default after a restart, so each one is assigned its own value first.
-            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
-                Properties.Settings.Default[property.Name] = Properties.Settings.Default[property.Name];
             Properties.Settings.Default.Save();
             Dispose();
             Application.Exit();

@@ -2124,6 +2124,8 @@ namespace WinTailMulti.ConfigItems
             Properties.Settings.Default.LogTo = comboBoxLogTo.Text;
             Properties.Settings.Default.LogLevel = comboBoxLogLevel.Text;
             Properties.Settings.Default.LogFileAndPath = textBoxLogFileANdPath.Text;
+            Logger.Instance.SetLogLevel(comboBoxLogLevel.Text);
+            Logger.Instance.SetFilePath(textBoxLogFileANdPath.Text);
 
             // text file
             int value;
