@@ -38,6 +38,9 @@ namespace WinTailMulti
         {
             string filename = Path.GetFileName(fullFilename);
             string path = Path.GetDirectoryName(fullFilename);
+            // A running watcher raises no more events once its filter changes, so it is stopped
+            // while the new target is set.
+            watcher.EnableRaisingEvents = false;
             watcher.Path = path;
             watcher.Filter = filename;
             watcher.EnableRaisingEvents = true;

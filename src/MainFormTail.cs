@@ -1659,6 +1659,9 @@ namespace WinTailMulti
 
                 // start watching the file
                 m_watcher.StartWatching(fullFileName);
+
+                PanelSetDate();
+                PanelSetLineNumber();
             }
         }
 
@@ -1994,7 +1997,8 @@ namespace WinTailMulti
         public void UpdateRead()
         {
             // The text returned by OneFile.UpdateRead is appended; an empty string means there is
-            // nothing new.
+            // nothing new. Events still queued when the last tab was closed find no active file.
+            if (m_activeOneFile == null) return;
             string newText = m_activeOneFile.UpdateRead();
             if (newText.Length > 0)
             {
@@ -2004,6 +2008,8 @@ namespace WinTailMulti
 
         private void UpdateText(string text)
         {
+            // The active file may have been closed while the new text was read.
+            if (m_activeOneFile == null) return;
             // InvokeRequired required compares the thread ID of the
             // calling thread to the thread ID of the creating thread.
             // If these threads are different, it returns true.
