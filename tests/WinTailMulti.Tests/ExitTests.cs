@@ -19,8 +19,6 @@ namespace WinTailMulti.Tests
             FilterMan.Instance.AddNewFilterConfig(new FilterConfig("kept filter", "kept", true, false, Color.Red, Color.Yellow, null));
 
             form.Close();
-            // Lets the quit message that CloseAll posts go by, as the program's loop would take it.
-            Ui.Pump(200);
             Settings.Default.Reload();
 
             Assert.True(form.IsDisposed);

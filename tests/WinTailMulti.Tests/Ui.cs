@@ -44,6 +44,9 @@ namespace WinTailMulti.Tests
         /// </summary>
         public static List<string> Dialogs(Action action, Action<Form> answer = null)
         {
+            // A quit message that the program's CloseAll posted earlier would end the next modal
+            // loop at once; the program's own loop takes it, so it is let by here.
+            Pump(100);
             List<string> seen = new List<string>();
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
