@@ -53,6 +53,7 @@ namespace WinTailMulti.Dialogs
             // 
             // DialogBase
             // 
+            this.FormBorderStyle = FormBorderStyle.None;
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.labelText);
             this.MouseDown += new MouseEventHandler(this.DialogBase_MouseDown);

@@ -108,7 +108,6 @@ namespace WinTailMulti.Dialogs
             this.qRibbonLaunchBarHost2.Size = new System.Drawing.Size(345, 26);
             this.qRibbonLaunchBarHost2.TabIndex = 29;
             this.qRibbonLaunchBarHost2.Text = "qRibbonLaunchBarHost2";
-            this.qRibbonLaunchBarHost2.Visible = false;
             // 
             // qRibbonLaunchBar
             // 
