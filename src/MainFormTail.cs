@@ -2478,9 +2478,11 @@ namespace WinTailMulti
 				{
 					case Keys.B:
 					    RichBoxUtils.SetBoldOnSelection(m_activeOneFile.TextBox);
+					    e.Handled = true;
 					    break;
 					case Keys.U:
 						RichBoxUtils.SetUnderlineOnSelection(m_activeOneFile.TextBox);
+						e.Handled = true;
 						break;
 					case Keys.I:
 						RichBoxUtils.SetItalicOnSelection(m_activeOneFile.TextBox);
