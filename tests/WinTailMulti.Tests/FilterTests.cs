@@ -82,8 +82,11 @@ namespace WinTailMulti.Tests
                 Assert.Equal(plain, LookOf(box, "alpha"));
                 Assert.Equal(plain, LookOf(box, "gamma"));
 
+                box.Select(box.Text.IndexOf("two"), 3);
+                box.SelectionFont = big;
                 Ui.Call(form, "clearFilterToolStripMenuItem_Click", apply, EventArgs.Empty);
                 Assert.Equal(plain, LookOf(box, "ERROR"));
+                Assert.Equal(plain, LookOf(box, "two"));
 
                 // What the program does on exit: the filters go into the settings, which are saved.
                 FilterMan.Instance.Dispose();

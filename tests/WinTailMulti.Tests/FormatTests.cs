@@ -53,7 +53,7 @@ namespace WinTailMulti.Tests
             foreach (var pair in new[] { Tuple.Create("qriBold_ItemActivated", FontStyle.Bold),
                 Tuple.Create("qriItalic_ItemActivated", FontStyle.Italic), Tuple.Create("qriUnderline_ItemActivated", FontStyle.Underline) })
             {
-                m_box.Select(0, 5);
+                m_box.Select(0, 4);
                 Ribbon(pair.Item1);
                 Assert.Equal(pair.Item2, StyleAt(0));
             }
@@ -74,6 +74,9 @@ namespace WinTailMulti.Tests
             Ribbon("qriChangeCase_ItemActivated");
             Assert.Equal("alpha one\nBETA two\n", m_box.Text);
 
+            m_box.Select(0, 4);
+            Ribbon("qriBold_ItemActivated");
+            Assert.Equal(FontStyle.Bold, StyleAt(0));
             Ribbon("qRibClearFormatting_ItemActivated");
             Assert.Equal(0, m_box.SelectionLength);
             Assert.Equal(FontStyle.Regular, StyleAt(0));
