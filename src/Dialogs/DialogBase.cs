@@ -41,6 +41,8 @@ namespace WinTailMulti.Dialogs
             // 
             // buttonClose
             // 
+            this.buttonClose.AutoSize = true;
+            this.buttonClose.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.buttonClose.FlatStyle = FlatStyle.Flat;
             this.buttonClose.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.buttonClose.ForeColor = SystemColors.ControlDarkDark;
@@ -53,7 +55,6 @@ namespace WinTailMulti.Dialogs
             // 
             // DialogBase
             // 
-            this.FormBorderStyle = FormBorderStyle.None;
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.labelText);
             this.MouseDown += new MouseEventHandler(this.DialogBase_MouseDown);

@@ -342,6 +342,14 @@ namespace Qios.DevSuite.Components
     {
         private string m_markupText;
 
+        /// <summary>
+        /// It sizes itself to its text: Mono draws no line that is taller than the label's height.
+        /// </summary>
+        public QMarkupLabel()
+        {
+            AutoSize = true;
+        }
+
         public QColorScheme ColorScheme { get; } = new QColorScheme();
 
         public string MarkupText

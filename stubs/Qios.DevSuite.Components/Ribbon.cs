@@ -8,7 +8,14 @@ using System.Windows.Forms;
 
 namespace Qios.DevSuite.Components.Ribbon
 {
-    public class QRibbonForm : Form { }
+    /// <summary>A form that draws its own caption, so it has no frame of its own.</summary>
+    public class QRibbonForm : Form
+    {
+        public QRibbonForm()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+        }
+    }
 
     public class QRibbonItem : QCompositeItemBase { }
     public class QRibbonItemGroup : QCompositeItemBase { }
