@@ -2135,7 +2135,8 @@ namespace WinTailMulti
         {
             if (m_activeOneFile.TextBox.TextLength > 0)
             {
-                m_activeOneFile.TextBox.SelectAll();
+                // The range, as Mono's SelectAll misses it with the caret at the end.
+                m_activeOneFile.TextBox.Select(0, m_activeOneFile.TextBox.TextLength);
             }
         }
         
@@ -2279,8 +2280,8 @@ namespace WinTailMulti
         private void toolStripTabCopyAll_Click(object sender, EventArgs e)
         {
             // Selecting all and then deselecting copies the whole text without leaving it
-            // selected.
-            m_activeOneFile.TextBox.SelectAll();
+            // selected. The range is selected as Mono's SelectAll misses it with the caret at the end.
+            m_activeOneFile.TextBox.Select(0, m_activeOneFile.TextBox.TextLength);
             m_activeOneFile.TextBox.Copy();
             m_activeOneFile.TextBox.DeselectAll();
         }

@@ -189,8 +189,9 @@ namespace WinTailMulti.Utils
         public static void SetDefaultOanAll(RichTextBox textBoxExample)
         {            
             // Selecting everything lets a single pass of Selection* properties reset all text; the
-            // selection is cleared afterwards.
-            textBoxExample.SelectAll();
+            // selection is cleared afterwards. Mono's SelectAll selects nothing while the caret
+            // sits on an empty last line, so the whole range is selected instead.
+            textBoxExample.Select(0, textBoxExample.TextLength);
             textBoxExample.SelectionFont        = WinTailMulti.Properties.Settings.Default.TextFont;
             textBoxExample.SelectionColor       = WinTailMulti.Properties.Settings.Default.TextForeground;
             textBoxExample.SelectionBackColor   = WinTailMulti.Properties.Settings.Default.TextBackground;

@@ -77,6 +77,7 @@ namespace WinTailMulti.Tests
             m_box.Select(0, 4);
             Ribbon("qriBold_ItemActivated");
             Assert.Equal(FontStyle.Bold, StyleAt(0));
+            m_box.SelectionStart = m_box.TextLength; // where tailing leaves the caret
             Ribbon("qRibClearFormatting_ItemActivated");
             Assert.Equal(0, m_box.SelectionLength);
             Assert.Equal(FontStyle.Regular, StyleAt(0));

@@ -48,6 +48,20 @@ namespace WinTailMulti.Tests
         }
 
         [Fact]
+        public void CopyAllTextPutsTheWholeTabOnTheClipboard()
+        {
+            MainFormTail form = App.Start(Ui.TempFile("a.log", "alpha\nbeta\n"));
+            try
+            {
+                // Tailing has left the caret at the end, after the last line break.
+                Ui.Call(form, "toolStripTabCopyAll_Click", null, EventArgs.Empty);
+                Assert.Equal("alpha\nbeta\n", Clipboard.GetText());
+                Assert.Equal(0, form.ActiveOneFile.TextBox.SelectionLength);
+            }
+            finally { App.End(form); }
+        }
+
+        [Fact]
         public void DuplicateWritesTheCopyAndOpensItPerSetting()
         {
             string a = Ui.TempFile("a.log", "alpha\nbeta\n"), b = Ui.TempFile("b.txt", "b\n");
