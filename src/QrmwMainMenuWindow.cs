@@ -177,15 +177,7 @@ namespace WinTailMulti
         /// </summary>
         public void AddDynamicMail()
         {
-            m_qcmiSendToMail.ChildItems.Clear();
-            foreach (string alias in MailMan.Instance.GetConfigKeys())
-            {
-                QCompositeMenuItem item = new QCompositeMenuItem();
-                item.ItemName = alias;
-                item.Title = alias;
-                item.ItemActivated += new QCompositeEventHandler(this.sendToMail_ItemActivated);
-                m_qcmiSendToMail.ChildItems.Add(item);
-            }
+            AddAliasItems(m_qcmiSendToMail, MailMan.Instance.GetConfigKeys(), this.sendToMail_ItemActivated);
         }
 
         /// <summary>
@@ -193,14 +185,19 @@ namespace WinTailMulti
         /// </summary>
         public void AddDynamicFTP()
         {
-            m_qcmiSendToFTP.ChildItems.Clear();
-            foreach (string alias in FTPMan.Instance.GetConfigKeys())
+            AddAliasItems(m_qcmiSendToFTP, FTPMan.Instance.GetConfigKeys(), this.sendToFTP_ItemActivated);
+        }
+
+        private void AddAliasItems(QCompositeMenuItem parent, System.Collections.Generic.List<string> aliases, QCompositeEventHandler handler)
+        {
+            parent.ChildItems.Clear();
+            foreach (string alias in aliases)
             {
                 QCompositeMenuItem item = new QCompositeMenuItem();
                 item.ItemName = alias;
                 item.Title = alias;
-                item.ItemActivated += new QCompositeEventHandler(this.sendToFTP_ItemActivated);
-                m_qcmiSendToFTP.ChildItems.Add(item);
+                item.ItemActivated += handler;
+                parent.ChildItems.Add(item);
             }
         }
 
